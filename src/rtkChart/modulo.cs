@@ -12,6 +12,7 @@ namespace rtChart
         {
             chart = chartToUpdate;
             dataArray = new double[dataSize];
+            instanceID = Guid.NewGuid();
         }
 
 
